@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using System.Reflection;
 using Xunit;
 
 namespace WpfApplication1.Tests
@@ -30,15 +31,16 @@ namespace WpfApplication1.Tests
         [InlineData(typeof(Project))]
         public void TitleNotifiesOnlyOnARealChange(Type type)
         {
+            PropertyInfo title = type.GetProperty("Title");
             INotifyPropertyChanged item = (INotifyPropertyChanged)Activator.CreateInstance(type, "Old");
             List<string> changed = new List<string>();
             item.PropertyChanged += (sender, e) => changed.Add(e.PropertyName);
 
-            type.GetProperty("Title").SetValue(item, "Old", null);
-            type.GetProperty("Title").SetValue(item, "New", null);
+            title.SetValue(item, "Old", null);
+            title.SetValue(item, "New", null);
 
             Assert.Equal(new[] { "Title" }, changed);
-            Assert.Equal("New", type.GetProperty("Title").GetValue(item, null));
+            Assert.Equal("New", title.GetValue(item, null));
         }
     }
 }
